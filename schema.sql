@@ -1,0 +1,2 @@
+CREATE TABLE IF NOT EXISTS permissiongroup (GroupID INT PRIMARY KEY, Deleted TINYINT NOT NULL);
+CREATE TABLE IF NOT EXISTS permissiongroupname (GroupID INT, LangID INT, Name VARCHAR(100), PRIMARY KEY (GroupID, LangID));
