@@ -1,5 +1,4 @@
 #!/usr/bin/env bash
-# Installs what is missing, builds, loads the schema and serves the page.
 set -e
 cd "$(dirname "$0")"
 packages="mono-fastcgi-server4 nginx-light mariadb-server curl"

@@ -1,5 +1,4 @@
 #!/usr/bin/env bash
-# Starts the page, puts its own rows into the database and checks each job through HTTP.
 cd "$(dirname "$0")"
 url=$(bash start.sh | tail -1)
 for id in {1..12}; do rows+=",($id,$((id == 3)))"; names+=",($id,2,'Group$id'),($id,1,'Other$id')"; done
@@ -21,5 +20,6 @@ expect list "$list" '>(Group3|Other1|Group12)<' 'Label1">Permission groups<' '<t
 expect "filter all" "$(post -1)" '>Other1<' '>Group3<' '>Group1<'
 expect "filter inactivated" "$(post 1)" '>Group1<' '>Group3<' '<td>Inactivated<'
 expect page "$(curl -s $url?page=2)" '>Group1<' '>Group12<' 'page=1"'
+expect "connection closed" "$(mysql -Ne "SELECT COUNT(*) FROM information_schema.PROCESSLIST WHERE USER='pos'")" '..|[2-9]'
 echo "$pass passed, $fail failed"
 ((fail == 0))

@@ -35,6 +35,7 @@ public class Preferences_listPermissionGroup : System.Web.UI.Page
         string dbName = WebConfigurationManager.AppSettings["DBName"].ToString();
         string dbServer = WebConfigurationManager.AppSettings["DBServer"].ToString();
         conn = db.EstablishConnection(dbServer, dbName);
+        Unload += delegate { conn.Close(); };
 
     }
     protected void Page_Load(object sender, EventArgs e)
