@@ -49,7 +49,6 @@ public class Preferences_listPermissionGroup : System.Web.UI.Page
         connectionDB();
         callLanguageXml();
 
-        Int32 langId = Convert.ToInt32(Session["LangID"]);
         string deleted = "0";
 
         // On postback the dropdown keeps its items from view state, and the list is rebuilt by the
