@@ -96,19 +96,16 @@ public class Preferences_listPermissionGroup : System.Web.UI.Page
 
     protected void callLanguageXml()
     {
-        string path = null;
-        string phyPath = null;
         Int32 langId = Convert.ToInt32(Session["LangID"]);
 
-        path = "Language05.xml";
-        phyPath = Request.PhysicalApplicationPath;
+        string path = "Language05.xml";
+        string phyPath = Request.PhysicalApplicationPath;
 
         // The resource file is read from the Resources folder under the application root.
         phyPath += "\\Resources\\";
         phyPath += path;
 
-        List<Language_Data> langData = new List<Language_Data>();
-        langData = pRoMiSeLanguage.pRoMiSeLanguage.ListLangInfo(40014,-1,-1,langId, phyPath);
+        List<Language_Data> langData = pRoMiSeLanguage.pRoMiSeLanguage.ListLangInfo(40014,-1,-1,langId, phyPath);
 
         // Entry 0 of the language list is the page title; later entries are table labels.
         Label1.Text = langData[0].Lang;
